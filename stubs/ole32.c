@@ -261,7 +261,8 @@ static int cameras(int i, char name[256], uint32_t *status)
         if (len && n++ == i) {
             while (k > 0 && p[k - 1] != '=')
                 k--;
-            snprintf(name, 256, "%.*s", (int)(k ? k - 1 : len), p);
+            if (name)
+                snprintf(name, 256, "%.*s", (int)(k ? k - 1 : len), p);
             *status = k ? strtoul(p + k, NULL, 10) : 0;
         }
         p += len + (p[len] == ';');
@@ -269,10 +270,12 @@ static int cameras(int i, char name[256], uint32_t *status)
     return n;
 }
 
-static uint32_t status(Control *c)  /* the connected camera's status, 0 when not connected */
+/* The connected camera's status, and its name where name is given: 0 and "" when not connected. */
+static uint32_t status(Control *c, char name[256])
 {
-    char name[256];
     uint32_t st = 0;
+    if (name)
+        *name = 0;
     if (c->connected)
         cameras(c->camera, name, &st);
     return st;
@@ -395,7 +398,7 @@ static HRESULT GetCameraInfo(Face *s, int16_t i, BSTR *name, uint32_t *st)
 
 PROPERTY(PTZRepeat, VBOOL, ptzRepeat, "%s", boolean)
 
-static HRESULT get_IsPTZ(Face *s, VBOOL *out) { logcall("get_IsPTZ()"); *out = TRUTH(status(s->c) & 1); return S_OK; }
+static HRESULT get_IsPTZ(Face *s, VBOOL *out) { logcall("get_IsPTZ()"); *out = TRUTH(status(s->c, NULL) & 1); return S_OK; }
 static HRESULT PTZ(Face *s, int16_t pan, int16_t tilt, int16_t zoom) { logcall("PTZ(%d, %d, %d)", pan, tilt, zoom); return S_OK; }
 static HRESULT Iris(Face *s, int16_t speed) { logcall("Iris(%d)", speed); return S_OK; }
 static HRESULT Focus(Face *s, int16_t speed) { logcall("Focus(%d)", speed); return S_OK; }
@@ -436,7 +439,7 @@ static HRESULT GotoHomePreset(Face *s, int16_t i) { logcall("GotoHomePreset(%d)"
 
 static const char *not_ptz(Control *c)  /* why a preset call fails, NULL when it may go on */
 {
-    return !c->connected ? "not connected" : status(c) & 1 ? NULL : "not a PTZ camera";
+    return !c->connected ? "not connected" : status(c, NULL) & 1 ? NULL : "not a PTZ camera";
 }
 
 static HRESULT GetPresetNames(Face *s, VARIANT *names, BSTR *error, VBOOL *ok)
@@ -634,12 +637,12 @@ static HRESULT GetSnapshotScaled(Face *s, BSTR file, int16_t width, int16_t heig
 
 /* ---- job 10: audio ---- */
 
-static HRESULT get_HasAudio(Face *s, VBOOL *out) { logcall("get_HasAudio()"); *out = TRUTH(status(s->c) & 2); return S_OK; }
+static HRESULT get_HasAudio(Face *s, VBOOL *out) { logcall("get_HasAudio()"); *out = TRUTH(status(s->c, NULL) & 2); return S_OK; }
 
 static HRESULT EnableAudio(Face *s, VBOOL on, VBOOL *ok)
 {
     logcall("EnableAudio(%s)", boolean(on));
-    *ok = TRUTH(on && status(s->c) & 2);
+    *ok = TRUTH(on && status(s->c, NULL) & 2);
     return S_OK;
 }
 
@@ -654,12 +657,11 @@ static HRESULT GetFilePathName(Face *s, BSTR types, BSTR *out)
 
 static int clip(Control *c, BSTR file)  /* the playback span to a file: 0 with no span or no file */
 {
-    char name[256] = "", *path;
-    uint32_t st;
+    char name[256], *path;
     int written;
     if (!c->connected || !c->playing)
         return 0;
-    cameras(c->camera, name, &st);
+    status(c, name);
     path = utf8(file);
     written = placeholder(path, "clip of camera %s from %s to %s\n", name, date(c->start), date(c->end));
     free(path);
@@ -821,14 +823,13 @@ static HRESULT StopQuickTrackRecording(Face *s) { logcall("StopQuickTrackRecordi
 static HRESULT StartLocalRecording(Face *s, LocalRecordingArgs a, BSTR *error, VBOOL *ok)
 {
     Control *c = s->c;
-    char *dir = utf8(a.userFilePath), *file = utf8(a.userFileName), path[4096], name[256] = "";
+    char *dir = utf8(a.userFilePath), *file = utf8(a.userFileName), path[4096], name[256];
     const char *why = NULL;
-    uint32_t st;
     logcall("StartLocalRecording(%s, %g, %d, %d, %d, %llu, %s, %d)", quoted(a.userFilePath), a.userFps,
             a.userCompressionType, a.userWidth, a.userHeight, (unsigned long long)a.userDurationToRecord,
             quoted(a.userFileName), a.userOverlayPosition);
     snprintf(path, sizeof path, "%s/%s", dir, file);
-    cameras(c->camera, name, &st);
+    status(c, name);
     if (!c->connected)
         why = "not connected";
     else if (!*dir)
