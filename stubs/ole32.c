@@ -62,6 +62,7 @@ enum { CR_S_OK = 0, CR_F_CAMERA = 1003, CR_F_USER = 1005, CR_F_PASSWORD = 1006, 
 #define REGDB_E_CLASSNOTREG ((HRESULT)0x80040154)
 #define TRUTH(x) ((x) ? -1 : 0)
 #define MAX_PRESETS 256
+#define MAX_CAMERAS 32768  /* every camera number a short can hold */
 
 static const GUID IID_IUnknown = {0, 0, 0, {0xC0, 0, 0, 0, 0, 0, 0, 0x46}};
 static const GUID IID_IDispatch = {0x00020400, 0, 0, {0xC0, 0, 0, 0, 0, 0, 0, 0x46}};
@@ -82,7 +83,7 @@ struct Control {
     double fps, dewarp[3];
     VBOOL showStatus, ptzRepeat;
     int32_t xres, yres, bps, view, dewarpView;
-    char *presets[MAX_PRESETS];
+    char **presets[MAX_CAMERAS];  /* each camera's presets, made when it first needs them */
     DATE start, end, pos;  /* the playback span and position */
 };
 
@@ -318,8 +319,11 @@ static uint32_t Release(Face *s)
         free(c->server);
         free(c->username);
         free(c->password);
-        for (int i = 0; i < MAX_PRESETS; i++)
-            free(c->presets[i]);
+        for (int k = 0; k < MAX_CAMERAS; k++) {
+            for (int i = 0; c->presets[k] && i < MAX_PRESETS; i++)
+                free(c->presets[k][i]);
+            free(c->presets[k]);
+        }
         free(c);
     }
     return left;
@@ -408,11 +412,21 @@ static HRESULT SetMousePtrPtz(Face *s, VBOOL control) { logcall("SetMousePtrPtz(
 
 /* ---- job 5: presets ---- */
 
+static char **presets(Control *c)  /* the connected camera's presets: NULL when not connected */
+{
+    if (!c->connected || c->camera < 0)
+        return NULL;
+    if (!c->presets[c->camera])
+        c->presets[c->camera] = calloc(MAX_PRESETS, sizeof (char *));
+    return c->presets[c->camera];
+}
+
 static void name_preset(Control *c, int i, const char *name, int rename)
 {
-    if (c->connected && i >= 0 && i < MAX_PRESETS && (rename || !c->presets[i])) {
-        free(c->presets[i]);
-        c->presets[i] = strdup(name);
+    char **p = presets(c);
+    if (p && i >= 0 && i < MAX_PRESETS && (rename || !p[i])) {
+        free(p[i]);
+        p[i] = strdup(name);
     }
 }
 
@@ -444,22 +458,22 @@ static const char *not_ptz(Control *c)  /* why a preset call fails, NULL when it
 
 static HRESULT GetPresetNames(Face *s, VARIANT *names, BSTR *error, VBOOL *ok)
 {
-    Control *c = s->c;
     size_t size = 1;
-    char *list;
+    char *list, **p;
     logcall("GetPresetNames()");
     empty(names);
-    answer(not_ptz(c), error, ok);
+    answer(not_ptz(s->c), error, ok);
     if (!*ok)
         return S_OK;
+    p = presets(s->c);
     for (int i = 0; i < MAX_PRESETS; i++)
-        size += c->presets[i] ? strlen(c->presets[i]) + 1 : 0;
+        size += p[i] ? strlen(p[i]) + 1 : 0;
     list = calloc(size, 1);
     for (int i = 0, n = 0; i < MAX_PRESETS; i++)
-        if (c->presets[i]) {
+        if (p[i]) {
             if (n++)
                 strcat(list, "\n");
-            strcat(list, c->presets[i]);
+            strcat(list, p[i]);
         }
     names->vt = VT_BSTR;
     names->bstr = bstr(list);

@@ -45,6 +45,13 @@ namespace CVClientControlLib.Tests
             Assert.Equal("Preset 0\nDoor", names);
             Assert.True(video.EnablePresetTour(true, out error));
             AssertLogged("GotoPreset(2)", "GotoHomePreset(-1)", "EnablePresetTour(true)");
+
+            // Presets belong to their camera: another PTZ camera on the same control has none yet.
+            Environment.SetEnvironmentVariable("CVVIDEO_CAMERAS", "Lobby=3;Gate=0;Dock=1");
+            video.Camera = 2;
+            Assert.True(video.ConnectSync());
+            Assert.True(video.GetPresetNames(out names, out error));
+            Assert.Equal("", names);
         }
 
         [Fact]
