@@ -345,8 +345,9 @@ STRING_PROPERTY(Username, username)
 STRING_PROPERTY(Password, password)
 PROPERTY(Camera, int16_t, camera, "%d", )
 
-static int connect(Control *c)
+static int connect(Control *c)  /* a new connection, which starts with no playback span */
 {
+    c->playing = 0;
     if (!c->server || !*c->server)
         c->result = CR_F_SERVER;
     else if (!c->username || !*c->username)

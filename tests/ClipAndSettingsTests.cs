@@ -150,6 +150,13 @@ namespace CVClientControlLib.Tests
             string file = Path.Combine(Folder, "clip.avi");
             Assert.False(video.SilentExport(file));
             Assert.False(File.Exists(file));
+
+            // A span played on one camera is not another camera's once the control connects to it.
+            Assert.True(video.Playback(Now().AddHours(-1), Now()));
+            video.Camera = 1;
+            Assert.True(video.ConnectSync());
+            Assert.False(video.SilentExport(file));
+            Assert.False(File.Exists(file));
         }
 
         [Fact]
