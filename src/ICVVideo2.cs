@@ -6,7 +6,7 @@ namespace CVClientControlLib
 
     [ComImport]
     [Guid("CE01CBBE-0AC8-4F58-BDF4-3B6ACFA6A7F3")]
-    [TypeLibType((short)0x1080)]
+    [TypeLibType(TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface ICVVideo2 : ICVVideo
     {
         // --- Server ---
