@@ -16,7 +16,7 @@ namespace CVClientControlLib
         [MarshalAs(UnmanagedType.BStr)]
         public string userFilePath;
         public double userFps;
-        public CVClientControlLib.CompressionType userCompressionType;
+        public CompressionType userCompressionType;
         public int userWidth;
         public int userHeight;
         /// <summary>
@@ -26,6 +26,6 @@ namespace CVClientControlLib
         public ulong userDurationToRecord;
         [MarshalAs(UnmanagedType.BStr)]
         public string userFileName;
-        public CVClientControlLib.VideoOverlayPosition userOverlayPosition;
+        public VideoOverlayPosition userOverlayPosition;
     }
 }
