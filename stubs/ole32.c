@@ -331,7 +331,7 @@ static uint32_t Release(Face *s)
 
 static HRESULT NotImplemented(void) { return E_NOTIMPL; }
 
-/* ---- job 1: connect ---- */
+/* ---- connect ---- */
 
 #define STRING_PROPERTY(name, field) \
     static HRESULT get_##name(Face *s, BSTR *out) { logcall("get_" #name "()"); *out = bstr(s->c->field); return S_OK; } \
@@ -367,7 +367,7 @@ static HRESULT ConnectSyncResult(Face *s, int32_t *out) { logcall("ConnectSyncRe
 static HRESULT Disconnect(Face *s) { logcall("Disconnect()"); s->c->connected = 0; return S_OK; }
 static HRESULT EnableTls(Face *s, VBOOL on) { logcall("EnableTls(%s)", boolean(on)); return S_OK; }
 
-/* ---- job 2: stream settings ---- */
+/* ---- stream settings ---- */
 
 PROPERTY(FPS, double, fps, "%g", )
 PROPERTY(Quality, int16_t, quality, "%d", )
@@ -384,7 +384,7 @@ static HRESULT SetVideoCategories(Face *s, int32_t categories) { logcall("SetVid
 static HRESULT SetViewOption(Face *s, int32_t option) { logcall("SetViewOption(%d)", option); s->c->view = option; return S_OK; }
 static HRESULT GetViewOption(Face *s, int32_t *out) { logcall("GetViewOption()"); *out = s->c->view; return S_OK; }
 
-/* ---- job 3: the server's cameras ---- */
+/* ---- the server's cameras ---- */
 
 static HRESULT GetNumberOfCameras(Face *s, int16_t *out) { logcall("GetNumberOfCameras()"); *out = cameras(-1, NULL, NULL); return S_OK; }
 static HRESULT SelectMonitor(Face *s, int16_t monitor) { logcall("SelectMonitor(%d)", monitor); return S_OK; }
@@ -399,7 +399,7 @@ static HRESULT GetCameraInfo(Face *s, int16_t i, BSTR *name, uint32_t *st)
     return S_OK;
 }
 
-/* ---- job 4: move the camera ---- */
+/* ---- move the camera ---- */
 
 PROPERTY(PTZRepeat, VBOOL, ptzRepeat, "%s", boolean)
 
@@ -411,7 +411,7 @@ static HRESULT AutoFocus(Face *s) { logcall("AutoFocus()"); return S_OK; }
 static HRESULT AutoIris(Face *s) { logcall("AutoIris()"); return S_OK; }
 static HRESULT SetMousePtrPtz(Face *s, VBOOL control) { logcall("SetMousePtrPtz(%s)", boolean(control)); return S_OK; }
 
-/* ---- job 5: presets ---- */
+/* ---- presets ---- */
 
 static char **presets(Control *c)  /* the connected camera's presets: NULL when not connected */
 {
@@ -489,7 +489,7 @@ static HRESULT EnablePresetTour(Face *s, VBOOL on, BSTR *error, VBOOL *ok)
     return S_OK;
 }
 
-/* ---- job 6: playback ---- */
+/* ---- playback ---- */
 
 static int playback(Control *c, DATE start, DATE end)
 {
@@ -537,7 +537,7 @@ static HRESULT Position(Face *s, DATE *out) { logcall("Position()"); *out = s->c
 static HRESULT StartPosition(Face *s, DATE *out) { logcall("StartPosition()"); *out = s->c->start; return S_OK; }
 static HRESULT EndPosition(Face *s, DATE *out) { logcall("EndPosition()"); *out = s->c->end; return S_OK; }
 
-/* ---- job 7: search recordings ---- */
+/* ---- search recordings ---- */
 
 static HRESULT SearchVideo(Face *s, DATE start, DATE end, VARIANT *clipStart, VARIANT *clipEnd, VBOOL *ok)
 {
@@ -553,7 +553,7 @@ static HRESULT SearchVideo(Face *s, DATE start, DATE end, VARIANT *clipStart, VA
     return S_OK;
 }
 
-/* ---- job 8: thumbnails ---- */
+/* ---- thumbnails ---- */
 
 static HRESULT StartThumbnailSearch(Face *s, DATE start, DATE end, int32_t width, int32_t height, int32_t quality,
                                     BSTR zone, uint32_t interval, int32_t *count, BSTR *error, VBOOL *ok)
@@ -579,7 +579,7 @@ static HRESULT StartThumbnailSearch(Face *s, DATE start, DATE end, int32_t width
 
 static HRESULT EndThumbnailSearch(Face *s) { logcall("EndThumbnailSearch()"); return S_OK; }
 
-/* ---- job 9: snapshots ---- */
+/* ---- snapshots ---- */
 
 static void put(uint8_t *p, uint32_t v, int bytes)
 {
@@ -650,7 +650,7 @@ static HRESULT GetSnapshotScaled(Face *s, BSTR file, int16_t width, int16_t heig
     return S_OK;
 }
 
-/* ---- job 10: audio ---- */
+/* ---- audio ---- */
 
 static HRESULT get_HasAudio(Face *s, VBOOL *out) { logcall("get_HasAudio()"); *out = TRUTH(status(s->c, NULL) & 2); return S_OK; }
 
@@ -661,7 +661,7 @@ static HRESULT EnableAudio(Face *s, VBOOL on, VBOOL *ok)
     return S_OK;
 }
 
-/* ---- job 11: export ---- */
+/* ---- export ---- */
 
 static HRESULT GetFilePathName(Face *s, BSTR types, BSTR *out)
 {
@@ -688,7 +688,7 @@ static HRESULT SilentExport(Face *s, BSTR file, VBOOL *ok) { logcall("SilentExpo
 static HRESULT ExportWizard(Face *s) { logcall("ExportWizard()"); return S_OK; }
 static HRESULT CancelSilentExport(Face *s) { logcall("CancelSilentExport()"); return S_OK; }
 
-/* ---- job 12: overlays ---- */
+/* ---- overlays ---- */
 
 static HRESULT SetCameraOverlay(Face *s, int16_t camera, BSTR text, VBOOL stamp, VBOOL name)
 {
@@ -710,7 +710,7 @@ static HRESULT SetServerCameraOverlay(Face *s, BSTR text, VBOOL stamp, VBOOL nam
     return S_OK;
 }
 
-/* ---- job 13: server time ---- */
+/* ---- server time ---- */
 
 static HRESULT GetServerTime(Face *s, DATE *local, DATE *utc, VBOOL *ok)
 {
@@ -736,11 +736,11 @@ static HRESULT GetServerTimeZone(Face *s, int32_t *offset, BSTR *name, VBOOL *ok
 static HRESULT SetTimeZone(Face *s, int32_t type) { logcall("SetTimeZone(%d)", type); return S_OK; }
 static HRESULT SetTimeZoneName(Face *s, BSTR name) { logcall("SetTimeZoneName(%s)", quoted(name)); return S_OK; }
 
-/* ---- job 14: feature check, a licensed-feature query: the stand-in grants none ---- */
+/* ---- feature check, a licensed-feature query: the stand-in grants none ---- */
 
 static HRESULT CheckFeature(Face *s, BSTR feature, VBOOL *ok) { logcall("CheckFeature(%s)", quoted(feature)); *ok = 0; return S_OK; }
 
-/* ---- job 15: fisheye dewarping ---- */
+/* ---- fisheye dewarping ---- */
 
 static HRESULT SetDewarpOptions(Face *s, DewarpOptions o)
 {
@@ -802,7 +802,7 @@ static HRESULT GetDewarpPTZValues(Face *s, VARIANT *pan, VARIANT *tilt, VARIANT 
     return S_OK;
 }
 
-/* ---- job 16: QuickTrack ---- */
+/* ---- QuickTrack ---- */
 
 static HRESULT SetQuickTrackOptions(Face *s, BSTR server, int32_t camera, BSTR user, BSTR password, int32_t compression,
                                     int32_t width, int32_t height, int32_t rate, BSTR *error, VBOOL *ok)
@@ -833,7 +833,7 @@ static HRESULT StartQuickTrackRecording(Face *s, BSTR server, int32_t camera, BS
 
 static HRESULT StopQuickTrackRecording(Face *s) { logcall("StopQuickTrackRecording()"); return S_OK; }
 
-/* ---- job 17: local recording ---- */
+/* ---- local recording ---- */
 
 static HRESULT StartLocalRecording(Face *s, LocalRecordingArgs a, BSTR *error, VBOOL *ok)
 {
@@ -872,7 +872,7 @@ static HRESULT StopLocalRecording(Face *s, BSTR *error, VBOOL *ok)
     return S_OK;
 }
 
-/* ---- job 18: analog image settings and system key ---- */
+/* ---- analog image settings and system key ---- */
 
 static HRESULT SetGen2AnalogImageSettings(Face *s, VARIANT props, VARIANT values, BSTR *error, VBOOL *ok)
 {

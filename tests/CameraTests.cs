@@ -7,8 +7,8 @@ using Xunit;
 namespace CVClientControlLib.Tests
 {
     /// <summary>
-    /// Jobs 4 (move the camera), 5 (presets), 6 (playback), 7 (search), 8 (thumbnails),
-    /// 9 (snapshots) and 10 (audio), then the error paths they rest on.
+    /// Moving the camera, presets, playback, search, thumbnails, snapshots and audio, then the
+    /// error paths they rest on.
     /// </summary>
     public class CameraTests : ControlTest
     {

@@ -6,9 +6,8 @@ using Xunit;
 namespace CVClientControlLib.Tests
 {
     /// <summary>
-    /// Jobs 11 (export), 12 (overlays), 13 (server time), 14 (feature check), 15 (dewarping),
-    /// 16 (QuickTrack), 17 (local recording) and 18 (analog settings, system key), then their error
-    /// paths.
+    /// Export, overlays, server time, the feature check, dewarping, QuickTrack, local recording,
+    /// analog settings and the system key, then their error paths.
     /// </summary>
     public class ClipAndSettingsTests : ControlTest
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace CVClientControlLib.Tests
 {
-    /// <summary>Jobs 1 (connect), 2 (stream settings), 3 (camera list) and 19 (older callers).</summary>
+    /// <summary>Connecting, stream settings, the camera list and older callers.</summary>
     public class ConnectionTests : ControlTest
     {
         [Fact]
