@@ -191,10 +191,10 @@ namespace CVClientControlLib.Tests
         {
             CVVideo video = Connected();
             string file = Path.Combine(Folder, "snapshot.bmp");
-            Assert.Equal(1014, video.SaveSnapshot(Path.Combine(Folder, "missing", "snapshot.bmp")));
-            Assert.Equal(1010, video.SaveSnapshotScaled(file, 0, 3));
+            Assert.Equal((int)ConnectResults.CR_F_FILE, video.SaveSnapshot(Path.Combine(Folder, "missing", "snapshot.bmp")));
+            Assert.Equal((int)ConnectResults.CR_F_ARGUMENT, video.SaveSnapshotScaled(file, 0, 3));
             video.YResolution = -1;
-            Assert.Equal(1010, video.SaveSnapshot(file));
+            Assert.Equal((int)ConnectResults.CR_F_ARGUMENT, video.SaveSnapshot(file));
             Assert.False(File.Exists(file));
         }
 
